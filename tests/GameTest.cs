@@ -51,6 +51,17 @@ public abstract class GameTest : IDisposable
 		return Output ();
 	}
 
+	/// <summary>Clicks each side button of the scene's menu column (x 900, at y) and checks that it
+	/// plays the menu sound and loads its level.</summary>
+	protected void AssertSideButtonsLoad (string scene, params (int y, string level)[] buttons)
+	{
+		foreach (var (y, level) in buttons) {
+			Game.Load (scene);
+			Assert.Contains ("Play menuButton_Sound", Click (900, y));
+			Assert.Equal (level, Game.level);
+		}
+	}
+
 	protected static T Script<T> ()
 	{
 		return (T)(object)Game.scene [0];

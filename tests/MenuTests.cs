@@ -62,11 +62,7 @@ public class MenuTests : GameTest
 		Assert.Contains ("Play menuButton_Sound", Click (900, 470));
 		Assert.Equal ("Car Garage", Loading.levelName);
 		Assert.Equal ("Car Garage", Game.level);
-		foreach (var (y, level) in new[] { (550, "Tracks"), (640, "Settings") }) {
-			Game.Load ("MainMenu");
-			Assert.Contains ("Play menuButton_Sound", Click (900, y));
-			Assert.Equal (level, Game.level);
-		}
+		AssertSideButtonsLoad ("MainMenu", (550, "Tracks"), (640, "Settings"));
 	}
 
 	[Theory]

@@ -57,11 +57,7 @@ public class SettingsTests : GameTest
 	[Fact]
 	public void MenuGarageAndTracksButtonsLoadTheirScenes ()
 	{
-		foreach (var (y, level) in new[] { (380, "MainMenu"), (470, "Car Garage"), (550, "Tracks") }) {
-			Game.Load ("Settings");
-			Assert.Contains ("Play menuButton_Sound", Click (900, y));
-			Assert.Equal (level, Game.level);
-		}
+		AssertSideButtonsLoad ("Settings", (380, "MainMenu"), (470, "Car Garage"), (550, "Tracks"));
 	}
 
 	[Fact]

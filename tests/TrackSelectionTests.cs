@@ -45,10 +45,6 @@ public class TrackSelectionTests : GameTest
 	[Fact]
 	public void MenuGarageAndSettingsButtonsLoadTheirScenes ()
 	{
-		foreach (var (y, level) in new[] { (380, "MainMenu"), (470, "Car Garage"), (640, "Settings") }) {
-			Game.Load ("Tracks");
-			Assert.Contains ("Play menuButton_Sound", Click (900, y));
-			Assert.Equal (level, Game.level);
-		}
+		AssertSideButtonsLoad ("Tracks", (380, "MainMenu"), (470, "Car Garage"), (640, "Settings"));
 	}
 }
