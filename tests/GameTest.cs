@@ -62,6 +62,12 @@ public abstract class GameTest : IDisposable
 		}
 	}
 
+	/// <summary>The audio object's sources: music, engine, effects, then any skid sounds.</summary>
+	protected static AudioSource[] Sources ()
+	{
+		return Game.audio.GetComponents<AudioSource> ();
+	}
+
 	protected static T Script<T> ()
 	{
 		return (T)(object)Game.scene [0];

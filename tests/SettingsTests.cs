@@ -8,11 +8,6 @@ public class SettingsTests : GameTest
 		Game.Load ("Settings");
 	}
 
-	static AudioSource[] Sources ()
-	{
-		return Game.audio.GetComponents<AudioSource> ();
-	}
-
 	[Fact]
 	public void VolumeButtonsMoveTheBarsAndVolumesAndReopeningShowsThem ()
 	{

@@ -3,11 +3,6 @@ using Xunit;
 
 public class SoundTests : GameTest
 {
-	static AudioSource[] Sources ()
-	{
-		return Game.audio.GetComponents<AudioSource> ();
-	}
-
 	[Fact]
 	public void MusicPlaysAtTheStoredVolumeAndTheEngineFollowsPitchAndEffectsVolume ()
 	{
@@ -66,7 +61,7 @@ public class SoundTests : GameTest
 		Assert.Equal (0f, PlayerPrefs.GetFloat ("fxSoundVolume"));
 		Game.audio.SendMessage ("VolumeUp_FX");
 		Assert.Equal (0.1f, PlayerPrefs.GetFloat ("fxSoundVolume"), 3);
-		Assert.Equal (0.1f, Game.audio.GetComponents<AudioSource> () [2].volume, 3);
+		Assert.Equal (0.1f, Sources () [2].volume, 3);
 	}
 
 	[Fact]
