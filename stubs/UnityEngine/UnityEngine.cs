@@ -235,11 +235,10 @@ namespace UnityEngine
 			return screen;
 		}
 
-		static bool Clicked (string kind, Rect position, string content, out Vector3 point)
+		static bool Clicked (string kind, Rect position, string content, out Rect screen)
 		{
-			var screen = Draw (kind, position, content);
-			point = click.GetValueOrDefault ();
-			if (click == null || !screen.Contains (point))
+			screen = Draw (kind, position, content);
+			if (click == null || !screen.Contains (click.Value))
 				return false;
 			click = null;
 			Console.WriteLine ("  clicked");
@@ -303,8 +302,8 @@ namespace UnityEngine
 
 		public static float HorizontalSlider (Rect position, float value, float leftValue, float rightValue)
 		{
-			var screen = matrix.Apply (position);
-			if (Clicked ("HorizontalSlider", position, Text.Number (value), out var point))
+			var point = click.GetValueOrDefault ();
+			if (Clicked ("HorizontalSlider", position, Text.Number (value), out var screen))
 				value = leftValue + (point.x - screen.x) / screen.width * (rightValue - leftValue);
 			return value;
 		}
