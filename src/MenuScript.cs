@@ -67,8 +67,8 @@ public class MenuScript : MonoBehaviour
 		/// </summary>
 		public virtual void OnGUI ()
 		{
-				GUI.skin.font = textFont;
 				GUI.skin = skin;
+				GUI.skin.font = textFont;
 				// scale is a ratio (about 1 on a 1024x768 screen), so adding scale.x or scale.y to
 				// a position below shifts it by only about one unit.
 				scale.x = Screen.width / originalWidth;

@@ -131,12 +131,13 @@ public class Music : MonoBehaviour
 	
 	
 		/// <summary>
-		/// Each call adds a new AudioSource that is never removed, and the skid volume is capped at
-		/// 0.05 even when the effects volume is higher.
+		/// The first call adds the skid AudioSource and later calls replay it; the skid volume is
+		/// capped at 0.05 even when the effects volume is higher.
 		/// </summary>
 		public virtual void playSkiddingSound ()
 		{
-				skidSound = gameObject.AddComponent (typeof(AudioSource)) as AudioSource;		
+				if (skidSound == null)
+						skidSound = gameObject.AddComponent (typeof(AudioSource)) as AudioSource;		
 				skidSound.clip = skidSoundClip;
 				skidSound.volume = 0.05f;
 				skidSound.pitch = 0.65f;

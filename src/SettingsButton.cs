@@ -123,8 +123,8 @@ using System;
 
 		public virtual void OnGUI()
 		{
-			global::UnityEngine.GUI.skin.font = this.textFont;
 			global::UnityEngine.GUI.skin = this.skin;
+			global::UnityEngine.GUI.skin.font = this.textFont;
 			// Scale example: a 2048x1536 screen gives scale (2, 2), so a rect at x 865 is drawn
 			// near pixel 1730.
 			this.scale.x = ((float)global::UnityEngine.Screen.width / this.originalWidth);

@@ -62,7 +62,7 @@ public abstract class GameTest : IDisposable
 		}
 	}
 
-	/// <summary>The audio object's sources: music, engine, effects, then any skid sounds.</summary>
+	/// <summary>The audio object's sources: music, engine, effects, then the skid sound.</summary>
 	protected static AudioSource[] Sources ()
 	{
 		return Game.audio.GetComponents<AudioSource> ();

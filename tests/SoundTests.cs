@@ -31,10 +31,11 @@ public class SoundTests : GameTest
 		var music = Game.audio.GetComponents<Music> () [0];
 		PlayerPrefs.SetFloat ("fxSoundVolume", 0.8f);
 		music.playSkiddingSound ();
+		var skid = Sources () [3];
+		Assert.Equal (0.05f, skid.volume);
 		PlayerPrefs.SetFloat ("fxSoundVolume", 0.02f);
 		music.playSkiddingSound ();
-		var sources = Sources ();
-		Assert.Equal ((0.05f, 0.02f), (sources [sources.Length - 2].volume, sources [sources.Length - 1].volume));
+		Assert.Equal ((4, 0.02f), (Sources ().Length, skid.volume));
 	}
 
 	[Fact]
