@@ -415,8 +415,7 @@ public class MenuScript : MonoBehaviour
 						if (PlayerPrefs.GetInt ("Car1 Brakes") == 426)
 								updateVisible3 = false;
 				}
-				int secondCarIndex = PlayerPrefs.GetInt ("CarNumber");
-				if (secondCarIndex == 1) {
+				if (carIndex == 1) {
 						if (PlayerPrefs.GetInt ("Car2 Acceleration") == 426)
 								updateVisible1 = false;
 						if (PlayerPrefs.GetInt ("Car2 Speed") == 426)
@@ -424,8 +423,7 @@ public class MenuScript : MonoBehaviour
 						if (PlayerPrefs.GetInt ("Car2 Brakes") == 426)
 								updateVisible3 = false;
 				}
-				int thirdCarIndex = PlayerPrefs.GetInt ("CarNumber");
-				if (thirdCarIndex == 2) {
+				if (carIndex == 2) {
 						if (PlayerPrefs.GetInt ("Car3 Acceleration") == 426)
 								updateVisible1 = false;
 						if (PlayerPrefs.GetInt ("Car3 Speed") == 426)
