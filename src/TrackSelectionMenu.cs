@@ -35,7 +35,7 @@ using System;
 
 		public global::UnityEngine.Texture sBtnSelector;
 
-		private global::UnityEngine.Texture tempTexture2;
+		private global::UnityEngine.Texture tempTexture3;
 
 		public global::UnityEngine.Texture frameTexture2;
 
@@ -61,7 +61,7 @@ using System;
 
 		private bool bol;
 
-		private int counter2;
+		private int selectedTrack;
 
 		private int Lapcounter;
 
@@ -108,7 +108,7 @@ using System;
 			}
 			this.Lapcounter = global::UnityEngine.PlayerPrefs.GetInt("NumberofLap");
 			// Defaults to 0, the first track, when nothing has been saved yet.
-			this.counter2 = global::UnityEngine.PlayerPrefs.GetInt("SelectedTrack");
+			this.selectedTrack = global::UnityEngine.PlayerPrefs.GetInt("SelectedTrack");
 		}
 
 		/// <summary>
@@ -163,22 +163,21 @@ using System;
 			}
 			// All three tracks draw the same select button. Because it is a RepeatButton, holding
 			// it calls selectTracks on every GUI event.
-			int track = this.counter2;
-			if (track == 0)
+			if (this.selectedTrack == 0)
 			{
 				if (global::UnityEngine.GUI.RepeatButton(new global::UnityEngine.Rect(this.scale.x + 530, this.scale.y + 660, this.selectBtnTexture.width, this.selectBtnTexture.height), this.selectBtnTexture))
 				{
 					this.selectTracks();
 				}
 			}
-			else if (track == 1)
+			else if (this.selectedTrack == 1)
 			{
 				if (global::UnityEngine.GUI.RepeatButton(new global::UnityEngine.Rect(this.scale.x + 530, this.scale.y + 660, this.selectBtnTexture.width, this.selectBtnTexture.height), this.selectBtnTexture))
 				{
 					this.selectTracks();
 				}
 			}
-			else if (track == 2)
+			else if (this.selectedTrack == 2)
 			{
 				if (global::UnityEngine.GUI.RepeatButton(new global::UnityEngine.Rect(this.scale.x + 530, this.scale.y + 660, this.selectBtnTexture.width, this.selectBtnTexture.height), this.selectBtnTexture))
 				{
@@ -211,14 +210,14 @@ using System;
 			}
 			else
 			{
-				this.texture3 = this.tempTexture2;
+				this.texture3 = this.tempTexture3;
 			}
 			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect(this.scale.x, 0, this.backgroundFrameTexture2.width, this.backgroundFrameTexture2.height), this.backgroundFrameTexture2, global::UnityEngine.GUIStyle.none);
 			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect(this.scale.x + 760, this.scale.y + 78, this.frameTexture2.width, this.frameTexture2.height), this.frameTexture2, global::UnityEngine.GUIStyle.none);
 			this.DisplayTracks();
 			// Next is hidden on the last track and Previous on the first, matching the bounds in
 			// ShowNext and ShowPrevious.
-			if (this.counter2 != 2)
+			if (this.selectedTrack != 2)
 			{
 				global::UnityEngine.GUI.skin = this.btnSkin;
 				if (global::UnityEngine.GUI.Button(new global::UnityEngine.Rect(this.scale.x + 700, this.scale.y + 390, 54, 64), string.Empty))
@@ -227,7 +226,7 @@ using System;
 					this.myFxSound.SendMessage("buttonPressed_SetCar");
 				}
 			}
-			if (this.counter2 != 0)
+			if (this.selectedTrack != 0)
 			{
 				global::UnityEngine.GUI.skin = this.btnSkin2;
 				if (global::UnityEngine.GUI.Button(new global::UnityEngine.Rect(this.scale.x + 250, this.scale.y + 390, 54, 64), string.Empty))
@@ -269,7 +268,7 @@ using System;
 					this.myFxSound.SendMessage("buttonPressed_Settings");
 				}
 			}
-			switch (this.counter2)
+			switch (this.selectedTrack)
 			{
 			case 0:
 				global::UnityEngine.GUI.Label(new global::UnityEngine.Rect(this.scale.x + 550, this.scale.y + 490, 350, 200), "Stadium");
@@ -303,17 +302,17 @@ using System;
 
 		public virtual void ShowNext()
 		{
-			if (this.counter2 < 2)
+			if (this.selectedTrack < 2)
 			{
-				this.counter2 += 1;
+				this.selectedTrack += 1;
 			}
 		}
 
 		public virtual void ShowPrevious()
 		{
-			if (this.counter2 > 0)
+			if (this.selectedTrack > 0)
 			{
-				this.counter2 -= 1;
+				this.selectedTrack -= 1;
 			}
 		}
 
@@ -326,7 +325,7 @@ using System;
 			this.myFxSound.SendMessage("buttonPressed_Select");
 			global::UnityEngine.GUI.DrawTexture(new global::UnityEngine.Rect(this.scale.x + 542, this.scale.y + 665, this.sBtnSelector.width - 25, this.sBtnSelector.height - 8), this.sBtnSelector);
 			global::UnityEngine.PlayerPrefs.SetInt("NumberofLap", this.Lapcounter);
-			global::UnityEngine.PlayerPrefs.SetInt("SelectedTrack", this.counter2);
+			global::UnityEngine.PlayerPrefs.SetInt("SelectedTrack", this.selectedTrack);
 			global::UnityEngine.Application.LoadLevel("MainMenu");
 		}
 	}
