@@ -71,13 +71,13 @@ using System;
 
 		private float slideValue;
 
-		private bool toggleBool;
+		private bool kmhToggle;
 
-		private bool toggleBool2;
+		private bool mphToggle;
 
-		private bool toggleBool3;
+		private bool soundOnToggle;
 
-		private bool toggleBool4;
+		private bool soundOffToggle;
 
 		private int xForProgressBar_Music;
 
@@ -93,8 +93,8 @@ using System;
 			// scale computed from them.
 			this.originalWidth = 1024f;
 			this.originalHeight = 768f;
-			this.toggleBool = true;
-			this.toggleBool3 = true;
+			this.kmhToggle = true;
+			this.soundOnToggle = true;
 		}
 
 		public virtual void Start()
@@ -127,8 +127,8 @@ using System;
 			global::UnityEngine.GUI.skin.font = this.textFont;
 			// Scale example: a 2048x1536 screen gives scale (2, 2), so a rect at x 865 is drawn
 			// near pixel 1730.
-			this.scale.x = ((float)global::UnityEngine.Screen.width / this.originalWidth);
-			this.scale.y = ((float)global::UnityEngine.Screen.height / this.originalHeight);
+			this.scale.x = global::UnityEngine.Screen.width / this.originalWidth;
+			this.scale.y = global::UnityEngine.Screen.height / this.originalHeight;
 			this.scale.z = 1;
 			// The previous matrix is saved here and restored at the end of OnGUI, so GUI code that
 			// runs later is not scaled twice.
@@ -346,37 +346,37 @@ using System;
 			{
 				// Keeps the slider within 0..100 while the repeat button is held, one step per GUI
 				// event.
-				if (!(this.slideValue >= 100))
+				if (this.slideValue < 100)
 				{
 					this.slideValue += 1;
 				}
 			}
 			if (global::UnityEngine.GUI.RepeatButton(new global::UnityEngine.Rect(90, 165, 48, 36), "-"))
 			{
-				if (!(this.slideValue <= 0))
+				if (this.slideValue > 0)
 				{
 					this.slideValue -= 1;
 				}
 			}
-			if (global::UnityEngine.GUI.Toggle(new global::UnityEngine.Rect(250, 300, 64, 36), this.toggleBool, "Km/h"))
+			if (global::UnityEngine.GUI.Toggle(new global::UnityEngine.Rect(250, 300, 64, 36), this.kmhToggle, "Km/h"))
 			{
-				this.toggleBool2 = false;
-				this.toggleBool = true;
+				this.mphToggle = false;
+				this.kmhToggle = true;
 			}
-			if (global::UnityEngine.GUI.Toggle(new global::UnityEngine.Rect(450, 300, 100, 36), this.toggleBool2, "MPh"))
+			if (global::UnityEngine.GUI.Toggle(new global::UnityEngine.Rect(450, 300, 100, 36), this.mphToggle, "MPh"))
 			{
-				this.toggleBool = false;
-				this.toggleBool2 = true;
+				this.kmhToggle = false;
+				this.mphToggle = true;
 			}
-			if (global::UnityEngine.GUI.Toggle(new global::UnityEngine.Rect(250, 400, 100, 36), this.toggleBool3, "ON"))
+			if (global::UnityEngine.GUI.Toggle(new global::UnityEngine.Rect(250, 400, 100, 36), this.soundOnToggle, "ON"))
 			{
-				this.toggleBool4 = false;
-				this.toggleBool3 = true;
+				this.soundOffToggle = false;
+				this.soundOnToggle = true;
 			}
-			if (global::UnityEngine.GUI.Toggle(new global::UnityEngine.Rect(450, 400, 100, 36), this.toggleBool4, "OFF"))
+			if (global::UnityEngine.GUI.Toggle(new global::UnityEngine.Rect(450, 400, 100, 36), this.soundOffToggle, "OFF"))
 			{
-				this.toggleBool3 = false;
-				this.toggleBool4 = true;
+				this.soundOnToggle = false;
+				this.soundOffToggle = true;
 			}
 		}
 
