@@ -3,10 +3,6 @@ using System;
 [global::System.Serializable]
 	public class MiniCameraScript : global::UnityEngine.MonoBehaviour
 	{
-		public MiniCameraScript()
-		{
-		}
-
 		public virtual void Start()
 		{
 			this.gameObject.SetActive(true);
