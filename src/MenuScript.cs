@@ -80,7 +80,7 @@ public class MenuScript : MonoBehaviour
 				GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
 
 				GUI.skin = bgSkin;
-				GUI.Box (new Rect (0, 0, 1024, 768), "");
+				GUI.Box (new Rect (0, 0, originalWidth, originalHeight), "");
 				if (ShowCross) {
 						// The icon's width and height follow inc, which Update moves between 50
 						// and 200, making the button pulse.

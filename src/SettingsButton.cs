@@ -135,7 +135,7 @@ using System;
 			global::UnityEngine.Matrix4x4 matrix = global::UnityEngine.GUI.matrix;
 			global::UnityEngine.GUI.matrix = global::UnityEngine.Matrix4x4.TRS(global::UnityEngine.Vector3.zero, global::UnityEngine.Quaternion.identity, this.scale);
 			global::UnityEngine.GUI.skin = this.bgSkin;
-			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect(0, 0, 1024, 768), string.Empty);
+			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect(0, 0, this.originalWidth, this.originalHeight), string.Empty);
 			if (global::UnityEngine.GUI.Button(new global::UnityEngine.Rect(this.scale.x + 865, this.scale.y + 338, this.texture1.width, 100), this.texture1, string.Empty))
 			{
 				global::UnityEngine.Application.LoadLevel("MainMenu");

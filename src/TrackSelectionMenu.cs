@@ -145,7 +145,7 @@ using System;
 			global::UnityEngine.Matrix4x4 matrix = global::UnityEngine.GUI.matrix;
 			global::UnityEngine.GUI.matrix = global::UnityEngine.Matrix4x4.TRS(global::UnityEngine.Vector3.zero, global::UnityEngine.Quaternion.identity, this.scale);
 			global::UnityEngine.GUI.skin = this.bgSkin;
-			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect(0, 0, 1024, 768), string.Empty);
+			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect(0, 0, this.originalWidth, this.originalHeight), string.Empty);
 			// Once the cross is pressed the promotion stays hidden for the lifetime of this
 			// component; this is not saved.
 			if (this.ShowCross)
